@@ -6,7 +6,7 @@ public class MainMenu : MonoBehaviour
     public void StartGame()
     {
         Time.timeScale = 1f; 
-        SceneManager.LoadScene("StoryScene"); // Hikaye sahnesine geçiþ yap
+        SceneManager.LoadScene("StoryScene"); // Hikaye sahnesine geçiş yap
     }
 
     public void QuitGame()

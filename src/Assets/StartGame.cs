@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class StartGame : MonoBehaviour
 {
-    public string sahneAdi = "OyunSahnesi"; // Geçmek istediðin sahnenin adý
+    public string sahneAdi = "OyunSahnesi"; // Geçmek istediğin sahnenin adı
 
     public void OyunuBaslat()
     {
